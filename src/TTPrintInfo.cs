@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using TTLot;
 
 public class TTPrintInfo
 {
@@ -37,6 +38,13 @@ public class TTPrintInfo
     public void AdjsIni()
     {
         Array.Copy(markInfoIni, markInfo, markInfo.Length);
+    }
+
+    // 印刷画像を解像度どおりの実寸で描画する（Mono は 600 dpi を無視して拡大するため）
+    public void DrawPage(Graphics g)
+    {
+        g.PageUnit = GraphicsUnit.Inch;
+        g.DrawImage(prnImg, 0, 0, prnImg.Width / prnImg.HorizontalResolution, prnImg.Height / prnImg.VerticalResolution);
     }
 
     public bool PrintNew(Demes listDeme, int kuti, int keizoku)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace TTLot
 {
@@ -200,6 +201,32 @@ namespace TTLot
       return fc;
     }
     //--------------------------------
+    // 出目登録（文字列）
+    //--------------------------------
+    public string Set(string strDeme)
+    {
+      // "1,5,12,20,33,43" の様にカンマ区切り。前後の空白は無視する
+      string[] strs = strDeme.Split(',');
+      int[] temp = new int[strs.Length];
+      for (int i = 0; i < strs.Length; i++)
+      {
+        if (!int.TryParse(strs[i].Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out temp[i])) return "NG";
+      }
+      // 登録できたらソート済みの出目文字列を返す
+      return Set(temp) ? GetString() : "NG";
+    }
+    //--------------------------------
+    // ストリング型出目検証
+    //--------------------------------
+    public string ChkStrDeme(string strDeme)
+    {
+      // 作業用の出目で検証するので自分の出目は変わらない
+      Deme dm = new Deme(kind);
+      string str = dm.Set(strDeme);
+      dm.Dispose();
+      return str;
+    }
+    //--------------------------------
     // データ有効
     //--------------------------------
     public bool IsEnb()
@@ -235,6 +262,10 @@ namespace TTLot
         else if (curt > last)
         {
           last = curt;
+          curt = 1;
+        }
+        else
+        {
           curt = 1;
         }
       }

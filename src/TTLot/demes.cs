@@ -207,6 +207,8 @@ namespace TTLot
           count = count - 1;
         }
       }
+      // 詰めた後の残りを切り捨て
+      Resize(count);
       // メモリの断片化解消
       GC.Collect();
       return count;

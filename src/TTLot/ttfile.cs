@@ -38,6 +38,47 @@ namespace TTLot
       fp.Write(bdat, 0, 1);
     }
     //--------------------------------
+    // 一行読み込み
+    //--------------------------------
+    static public string GetLine(FileStream fp)
+    {
+      MemoryStream ms = new MemoryStream();
+      int bt;
+
+      // 改行(LF)かファイル終端まで読み込み。ファイル終端では "" を返す
+      while ((bt = fp.ReadByte()) != -1 && bt != 0x0A) ms.WriteByte((byte)bt);
+      return Encoding.UTF8.GetString(ms.ToArray());
+    }
+    //--------------------------------
+    // オープン（無ければ新規作成）
+    //--------------------------------
+    static public FileStream OpenOrNew(string strFileName)
+    {
+      // 開けない時は null
+      try
+      {
+        return new FileStream(strFileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+      }
+      catch (Exception)
+      {
+        return null;
+      }
+    }
+    //--------------------------------
+    // 全行書き込み（ファイルは置き換え）
+    //--------------------------------
+    static public bool SaveLines(string strFileName, string[] lines)
+    {
+      FileStream fp = OpenOrNew(strFileName);
+
+      // 書き込めない時は false
+      if (fp == null) return false;
+      fp.SetLength(0);
+      foreach (string line in lines) SetLine(fp, line);
+      Close(fp);
+      return true;
+    }
+    //--------------------------------
     // クローズ
     //--------------------------------
     static public void Close(FileStream fp)

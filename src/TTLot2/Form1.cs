@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Globalization;
+using TTLot;
 
 namespace TTLot2
 {
@@ -712,6 +714,153 @@ namespace TTLot2
 			return true;
 		}
 
+		/// <summary>
+		/// 有効な種類（どちらも無効ならロト６）を現在の種類にして、購入リスト・口数・継続回数・
+		/// フィルタリング設定状態を表示します。
+		/// </summary>
+		private void SetUI()
+		{
+			SysNow = (SysMin.enable && !SysSix.enable) ? SysMin : SysSix;
+			if (SysNow == SysSix)
+			{
+				radKindSix.Checked = true;
+			}
+			else
+			{
+				radKindMin.Checked = true;
+			}
+			object[] items = new object[SysNow.BuyList.count];
+			for (int i = 0; i < items.Length; i++)
+			{
+				items[i] = " " + SysNow.BuyList.GetString(i) + "   ";
+			}
+			listBoxBuy.Items.Clear();
+			listBoxBuy.Items.AddRange(items);
+			label1.Text = "出目リスト ： " + string.Format("{0:d}", SysNow.BuyList.count);
+			numUpDwKuti.Value = SysNow.kuti;
+			numUpDwKeizoku.Value = SysNow.keizoku;
+			RenewFilterSts();
+		}
+
+		/// <summary>
+		/// 両方の種類の購入リスト・削除リスト・設定と印刷調整値を、ファイルを置き換えて保存します。
+		/// 書き込めないファイルがあれば false を返します。
+		/// </summary>
+		private bool SaveSys()
+		{
+			CultureInfo inv = CultureInfo.InvariantCulture;
+			bool ok = true;
+
+			foreach (TTSysInfo sys in new TTSysInfo[] { SysSix, SysMin })
+			{
+				ok &= TTFile.SaveLines(sys.strFileNameBuyDeme + ".csv", DemeLines(sys.BuyList));
+				ok &= TTFile.SaveLines(sys.strFileNameDelDeme + ".csv", DemeLines(sys.DelList));
+				// LoadSysInfo と同じ順番
+				ok &= TTFile.SaveLines(sys.strFileNameSys, new string[] {
+					sys.enable.ToString(), sys.kuti.ToString(inv), sys.keizoku.ToString(inv),
+					NumChkToStr(sys.numDel), NumChkToStr(sys.numLeave),
+					sys.renbanDelChk.ToString(), sys.renbanDel.ToString(inv),
+					sys.renbanLeaveChk.ToString(), sys.renbanLeave.ToString(inv),
+					sys.kigu.ToString(inv), sys.delChk.ToString(),
+					sys.randomChk.ToString(), sys.randomNum.ToString(inv)});
+			}
+			string[] lines = new string[PrnInfo.markInfo.Length];
+			for (int i = 0; i < lines.Length; i++)
+			{
+				lines[i] = PrnInfo.markInfo[i].ToString("R", inv);
+			}
+			return TTFile.SaveLines(PrnInfo.strFileName, lines) && ok;
+		}
+
+		/// <summary>
+		/// SaveSys が書いた設定を読み込みます。空または壊れたファイルは false を返します。
+		/// </summary>
+		private bool LoadSysInfo(System.IO.FileStream fp, TTSysInfo sys)
+		{
+			CultureInfo inv = CultureInfo.InvariantCulture;
+
+			if (fp == null) return false;
+			try
+			{
+				sys.enable = bool.Parse(TTFile.GetLine(fp));
+				sys.SetKuti(int.Parse(TTFile.GetLine(fp), inv));
+				sys.SetKeizoku(int.Parse(TTFile.GetLine(fp), inv));
+				LoadNumChk(TTFile.GetLine(fp), sys.numDel);
+				LoadNumChk(TTFile.GetLine(fp), sys.numLeave);
+				sys.renbanDelChk = bool.Parse(TTFile.GetLine(fp));
+				sys.renbanDel = int.Parse(TTFile.GetLine(fp), inv);
+				sys.renbanLeaveChk = bool.Parse(TTFile.GetLine(fp));
+				sys.renbanLeave = int.Parse(TTFile.GetLine(fp), inv);
+				sys.kigu = int.Parse(TTFile.GetLine(fp), inv);
+				sys.delChk = bool.Parse(TTFile.GetLine(fp));
+				sys.randomChk = bool.Parse(TTFile.GetLine(fp));
+				sys.randomNum = int.Parse(TTFile.GetLine(fp), inv);
+			}
+			catch (SystemException)
+			{
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// SaveSys が書いた印刷調整値（７つ）を読み込みます。空または壊れたファイルは false を返します。
+		/// </summary>
+		private bool LoadPrnInfo(System.IO.FileStream fp, TTPrintInfo prnInfo)
+		{
+			float[] adjs = new float[prnInfo.markInfo.Length];
+
+			if (fp == null) return false;
+			try
+			{
+				for (int i = 0; i < adjs.Length; i++)
+				{
+					adjs[i] = float.Parse(TTFile.GetLine(fp), NumberStyles.Float, CultureInfo.InvariantCulture);
+				}
+			}
+			catch (SystemException)
+			{
+				return false;
+			}
+			return prnInfo.SetAdjs(adjs);
+		}
+
+		/// <summary>
+		/// 出目リストを１行１出目の文字列にします（LoadDeme が読む形）。
+		/// </summary>
+		private string[] DemeLines(Demes demes)
+		{
+			string[] lines = new string[demes.count];
+			for (int i = 0; i < lines.Length; i++)
+			{
+				lines[i] = demes.GetString(i);
+			}
+			return lines;
+		}
+
+		/// <summary>
+		/// 番号ごとのチェックを 1:指定あり 0:なし の並びにします。
+		/// </summary>
+		private string NumChkToStr(bool[] nums)
+		{
+			string str = "";
+			foreach (bool chk in nums)
+			{
+				str += chk ? "1" : "0";
+			}
+			return str;
+		}
+
+		private void LoadNumChk(string str, bool[] nums)
+		{
+			// 番号の数と合わなければ壊れたファイル
+			if (str.Length != nums.Length) throw new FormatException();
+			for (int i = 0; i < nums.Length; i++)
+			{
+				nums[i] = (str[i] == '1');
+			}
+		}
+
 		private void RenewFilterSts()
 		{
 			string str;
@@ -1219,7 +1368,7 @@ namespace TTLot2
 		/// </summary>
 		private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
-			e.Graphics.DrawImage(PrnInfo.prnImg, 0, 0);
+			PrnInfo.DrawPage(e.Graphics);
 			e.HasMorePages = PrnInfo.flgNextPrn;
 			// Controls are turned off in toolStripBtnPrn_Click and only come back here after the
 			// last page, or when the dialog is cancelled.
@@ -1228,6 +1377,55 @@ namespace TTLot2
 				ctlOnoff(true);
 			}
 			PrnInfo.PrintNext();
+		}
+
+		/// <summary>
+		/// 選んだファイルの出目で現在の種類の購入リストを置き換えます。無効な行があれば置き換えません。
+		/// </summary>
+		private void btnBuyLoad_Click(object sender, System.EventArgs e)
+		{
+			if (openFDlg.ShowDialog() != DialogResult.OK) return;
+			System.IO.FileStream fp = TTFile.OpenOrNew(openFDlg.FileName);
+			Demes newList = new Demes(SysNow.kind);
+			if (newList.Load(fp))
+			{
+				SysNow.BuyList.Dispose();
+				SysNow.BuyList = newList;
+				SetUI();
+			}
+			else
+			{
+				MessageBox.Show("無効なデータです。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			if (fp != null) TTFile.Close(fp);
+		}
+
+		private void btnBuySave_Click(object sender, System.EventArgs e)
+		{
+			if (saveFDlg.ShowDialog() == DialogResult.OK && !TTFile.SaveLines(saveFDlg.FileName, DemeLines(SysNow.BuyList)))
+			{
+				MessageBox.Show("保存に失敗しました！", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void toolStripBtnHelp_Click(object sender, System.EventArgs e)
+		{
+			string msg;
+
+			msg = "TTLotoの使い方\n\n";
+			msg += "・Lot種別：ロト６かミニロトを選択します。購入リストと設定は種別ごとです。\n";
+			msg += "・出目は「1,5,12,20,33,43」の様にカンマ区切りで入力し、\n";
+			msg += "  追加ボタンかEnterキーで購入リストに追加します。\n";
+			msg += "・削除：選択した出目を削除します。全削除：全ての出目を削除します。\n";
+			msg += "・開く／保存：購入リストをファイルから読み込み、ファイルに保存します。\n";
+			msg += "・口数と継続回数はマークシートに印刷されます。\n";
+			msg += "・設定：フィルタリングの条件を変更します。\n";
+			msg += "・フィルタリング実行：全組み合わせから出目を絞り込み、購入リストと置き換えます。\n";
+			msg += "・印刷：購入リストを１枚に５出目ずつマークシートへ印刷します。\n";
+			msg += "・当選チェック：当選番号とボーナス数字で購入リストの当選を調べます。\n";
+			msg += "・印刷調整：マークの印刷位置を調整してテスト印刷します。\n";
+			msg += "・ライセンス登録：ライセンスキーを登録します。";
+			MessageBox.Show(msg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		private void btnBuyLoad_MouseEnter(object sender, System.EventArgs e)
