@@ -174,7 +174,6 @@ namespace TTLot2
 			// 
 			// listBoxDel
 			// 
-			this.listBoxDel.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.listBoxDel.Location = new System.Drawing.Point(465, 40);
 			this.listBoxDel.Name = "listBoxDel";
 			this.listBoxDel.Size = new System.Drawing.Size(150, 244);
@@ -182,7 +181,6 @@ namespace TTLot2
 			// 
 			// textDelAdd
 			// 
-			this.textDelAdd.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.textDelAdd.Location = new System.Drawing.Point(465, 292);
 			this.textDelAdd.Name = "textDelAdd";
 			this.textDelAdd.Size = new System.Drawing.Size(150, 19);

@@ -44,7 +44,6 @@ namespace TTLot2
 			// 
 			// textHit
 			// 
-			this.textHit.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.textHit.Location = new System.Drawing.Point(12, 32);
 			this.textHit.Name = "textHit";
 			this.textHit.Size = new System.Drawing.Size(150, 19);
@@ -76,7 +75,6 @@ namespace TTLot2
 			// 
 			// listBoxHit
 			// 
-			this.listBoxHit.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.listBoxHit.Location = new System.Drawing.Point(12, 65);
 			this.listBoxHit.Name = "listBoxHit";
 			this.listBoxHit.Size = new System.Drawing.Size(293, 184);
