@@ -721,13 +721,12 @@ namespace TTLot2
 		private void SetUI()
 		{
 			SysNow = (SysMin.enable && !SysSix.enable) ? SysMin : SysSix;
-			if (SysNow == SysSix)
+			RadioButton radKind = (SysNow == SysSix) ? radKindSix : radKindMin;
+			if (!radKind.Checked)
 			{
-				radKindSix.Checked = true;
-			}
-			else
-			{
-				radKindMin.Checked = true;
+				// チェックの変更で呼ばれる SetUI が表示する
+				radKind.Checked = true;
+				return;
 			}
 			object[] items = new object[SysNow.BuyList.count];
 			for (int i = 0; i < items.Length; i++)
@@ -828,7 +827,7 @@ namespace TTLot2
 		/// <summary>
 		/// 出目リストを１行１出目の文字列にします（LoadDeme が読む形）。
 		/// </summary>
-		private string[] DemeLines(Demes demes)
+		internal static string[] DemeLines(Demes demes)
 		{
 			string[] lines = new string[demes.count];
 			for (int i = 0; i < lines.Length; i++)

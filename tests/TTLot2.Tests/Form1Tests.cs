@@ -50,7 +50,7 @@ namespace TTLot2.Tests
 			Helper.Get<ListBox>(form, "listBoxBuy").SelectedIndex = 0;
 			Helper.Call(form, "btnBuyDel_Click", form, EventArgs.Empty);
 			Assert.Equal(new[] { " 02,04,06,08,10,11   " }, Items(form));
-			Assert.Equal(new[] { "02,04,06,08,10,11" }, Helper.Lines(form.SysSix.BuyList));
+			Assert.Equal(new[] { "02,04,06,08,10,11" }, Form1.DemeLines(form.SysSix.BuyList));
 		}
 
 		[Fact]
@@ -59,7 +59,7 @@ namespace TTLot2.Tests
 			Helper.NewDir();
 			Form1 form = Helper.Start();
 			RunFilter(form);
-			string[] lines = Helper.Lines(form.SysSix.BuyList);
+			string[] lines = Form1.DemeLines(form.SysSix.BuyList);
 			Assert.Equal(10, lines.Distinct().Count());
 			Assert.Equal(lines.OrderBy(s => s, StringComparer.Ordinal), lines);
 			Assert.Equal("出目リスト ： 10", Helper.Get<Label>(form, "label1").Text);
@@ -101,7 +101,7 @@ namespace TTLot2.Tests
 			Helper.Get<CheckBox>(dlg, "chkDel").Checked = true;
 			Helper.Get<Button>(dlg, "btnOK").PerformClick();
 			dlg.Close();
-			Assert.Equal(new[] { "21,23,25,26,28" }, Helper.Lines(form.SysMin.DelList));
+			Assert.Equal(new[] { "21,23,25,26,28" }, Form1.DemeLines(form.SysMin.DelList));
 			Assert.True(form.SysMin.delChk && form.SysMin.numDel[19] && !form.SysMin.numDel[20]);
 
 			RunFilter(form);
@@ -140,8 +140,8 @@ namespace TTLot2.Tests
 			Assert.Same(next.SysMin, next.SysNow);
 			Assert.Equal(new[] { " 03,07,09,22,31   " }, Items(next));
 			Assert.Equal(4m, Helper.Get<NumericUpDown>(next, "numUpDwKuti").Value);
-			Assert.Equal(new[] { "01,02,03,04,05,06" }, Helper.Lines(next.SysSix.BuyList));
-			Assert.Equal(new[] { "01,02,03,04,05" }, Helper.Lines(next.SysMin.DelList));
+			Assert.Equal(new[] { "01,02,03,04,05,06" }, Form1.DemeLines(next.SysSix.BuyList));
+			Assert.Equal(new[] { "01,02,03,04,05" }, Form1.DemeLines(next.SysMin.DelList));
 			TTSysInfo got = next.SysMin;
 			Assert.Equal(new object[] { 4, 2, true, false, true, false, 3, true, 2, 1, true, false, 7 },
 				new object[] { got.kuti, got.keizoku, got.numDel[19], got.numDel[18], got.numLeave[0], got.renbanDelChk, got.renbanDel,
@@ -163,10 +163,10 @@ namespace TTLot2.Tests
 			form.SysSix.BuyList.Add("1,2,3,4,5,6");
 			form.SysSix.BuyList.Add("10,20,30,40,41,43");
 			string file = Path.Combine(dir, "list.csv");
-			Assert.True(TTFile.SaveLines(file, (string[])Helper.Call(form, "DemeLines", form.SysSix.BuyList)));
+			Assert.True(TTFile.SaveLines(file, Form1.DemeLines(form.SysSix.BuyList)));
 			Demes back = new Demes(0);
 			using (FileStream fp = TTFile.OpenOrNew(file)) Assert.True(back.Load(fp));
-			Assert.Equal(Helper.Lines(form.SysSix.BuyList), Helper.Lines(back));
+			Assert.Equal(Form1.DemeLines(form.SysSix.BuyList), Form1.DemeLines(back));
 
 			File.WriteAllText(file, "1,2,3,4,5,6\n1,2,3\n");
 			using (FileStream fp = TTFile.OpenOrNew(file)) Assert.False(new Demes(0).Load(fp));

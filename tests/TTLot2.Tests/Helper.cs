@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using TTLot;
 using Xunit;
 
 // プログラムはカレントフォルダにデータを置くので、テストは順番に実行する
@@ -39,13 +38,6 @@ namespace TTLot2.Tests
 			Assert.True((bool)Call(form, "LoadSys"));
 			Call(form, "SetUI");
 			return form;
-		}
-
-		public static string[] Lines(Demes demes)
-		{
-			string[] lines = new string[demes.count];
-			for (int i = 0; i < lines.Length; i++) lines[i] = demes.GetString(i);
-			return lines;
 		}
 	}
 }

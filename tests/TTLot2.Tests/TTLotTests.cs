@@ -62,7 +62,7 @@ namespace TTLot2.Tests
 			Assert.Equal(12, demes.list.Length);
 			Assert.Equal(1, demes.DelRenban(4));
 			Assert.Equal(1, demes.Clean());
-			Assert.Equal(new[] { "01,02,10,20,30,40" }, Helper.Lines(demes));
+			Assert.Equal(new[] { "01,02,10,20,30,40" }, Form1.DemeLines(demes));
 
 			// 残し系：指定数字を含む出目と２連以上の出目だけが残る
 			demes.Add("5,15,25,35,36,43");
@@ -73,7 +73,7 @@ namespace TTLot2.Tests
 			Assert.Equal(2, demes.Clean());
 			Assert.Equal(1, demes.LeaveRenban(2));
 			Assert.Equal(1, demes.Clean());
-			Assert.Equal(new[] { "05,15,25,35,36,43" }, Helper.Lines(demes));
+			Assert.Equal(new[] { "05,15,25,35,36,43" }, Form1.DemeLines(demes));
 		}
 
 		[Fact]
