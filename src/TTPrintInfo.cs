@@ -25,6 +25,7 @@ public class TTPrintInfo
         Graphics drawImage = Graphics.FromImage(prnImg);
         RectangleF drawArea = drawImage.VisibleClipBounds;
         drawImage.FillRectangle(Brushes.White, drawArea);
+        drawImage.Dispose();
 
         string path = TTFile.GetCurrentDir();
         strFileName = path + "\\" + "PrnSys";
@@ -60,6 +61,7 @@ public class TTPrintInfo
         Graphics drawImage = Graphics.FromImage(prnImg);
         RectangleF drawArea = drawImage.VisibleClipBounds;
         drawImage.FillRectangle(Brushes.White, drawArea);
+        drawImage.Dispose();
 
         deme = new Deme(list.kind);
         for (i = 0; i < 5; i++)
@@ -89,6 +91,7 @@ public class TTPrintInfo
         Graphics drawImage = Graphics.FromImage(prnImg);
         RectangleF drawArea = drawImage.VisibleClipBounds;
         drawImage.FillRectangle(Brushes.White, drawArea);
+        drawImage.Dispose();
 
         deme = new Deme(list.kind);
         for (i = 0; i < 5; i++)
@@ -102,6 +105,8 @@ public class TTPrintInfo
             }
         }
 
+        if (deme != null)
+            deme.Dispose();
         MarkKutiKeizoku();
 
         nowListNo += i;
@@ -114,6 +119,7 @@ public class TTPrintInfo
         Graphics drawImage = Graphics.FromImage(prnImg);
         RectangleF drawArea = drawImage.VisibleClipBounds;
         drawImage.FillRectangle(Brushes.White, drawArea);
+        drawImage.Dispose();
 
         for (int i = 0; i < 5; i++)
         {
@@ -164,6 +170,7 @@ public class TTPrintInfo
         // Positions are in millimetres, converted to inches because the page unit is inches.
         drawImage.PageUnit = GraphicsUnit.Inch;
         drawImage.FillRectangle(Brushes.Black, TTCalc.MmToInch(px), TTCalc.MmToInch(y), TTCalc.MmToInch(w), TTCalc.MmToInch(h));
+        drawImage.Dispose();
     }
 
 
