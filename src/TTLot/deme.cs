@@ -99,7 +99,7 @@ namespace TTLot
     //--------------------------------
     // 終了処理：管理コード用
     //--------------------------------
-    void BeforePool()
+    void DisposeManaged()
     {
       // メモリ開放
       data = null;
@@ -107,7 +107,7 @@ namespace TTLot
     //--------------------------------
     // 終了処理：user用
     //--------------------------------
-    void Pool()
+    void DisposeUnmanaged()
     {
       // メモリ開放
       data = null;
@@ -535,8 +535,8 @@ namespace TTLot
     protected virtual void Dispose(bool disposing)
     {
       // Both paths only drop the array reference.
-      if (disposing) BeforePool();
-      else Pool();
+      if (disposing) DisposeManaged();
+      else DisposeUnmanaged();
     }
 
     public void Dispose()

@@ -57,7 +57,7 @@ namespace TTLot
     //--------------------------------
     // 終了処理：管理コード用
     //--------------------------------
-    void BeforePool()
+    void DisposeManaged()
     {
       // メモリ開放
       list = null;
@@ -65,7 +65,7 @@ namespace TTLot
     //--------------------------------
     // 終了処理：user用
     //--------------------------------
-    void Pool()
+    void DisposeUnmanaged()
     {
       // メモリ開放
       list = null;
@@ -654,8 +654,8 @@ namespace TTLot
     #region IDisposable メンバ
     protected virtual void Dispose(bool disposing)
     {
-      if (disposing) BeforePool();
-      else Pool();
+      if (disposing) DisposeManaged();
+      else DisposeUnmanaged();
     }
     public void Dispose()
     {

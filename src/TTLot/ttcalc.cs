@@ -25,7 +25,7 @@ namespace TTLot
     //--------------------------------
     // 終了処理：管理コード用
     //--------------------------------
-    void BeforePool()
+    void DisposeManaged()
     {
       // メモリ開放
       IDisposable dsb = randObj as IDisposable;
@@ -35,7 +35,7 @@ namespace TTLot
     //--------------------------------
     // 終了処理：user用
     //--------------------------------
-    void Pool() 
+    void DisposeUnmanaged() 
     {
       // メモリ開放
       IDisposable dsb = randObj as IDisposable;
@@ -102,8 +102,8 @@ namespace TTLot
     #region IDisposable メンバ
     protected virtual void Dispose(bool disposing)
     {
-      if (disposing) BeforePool();
-      else Pool();
+      if (disposing) DisposeManaged();
+      else DisposeUnmanaged();
     }
     public void Dispose()
     {
