@@ -141,7 +141,7 @@ public class TTPrintInfo
         TTPrintInfo printInfo = new TTPrintInfo();
         // Only the mark adjustments are carried over; the list and page state start fresh.
         Array.Copy(markInfo, printInfo.markInfo, markInfo.Length);
-        return (TTPrintInfo)printInfo;
+        return printInfo;
     }
 
     /* Private Method */
@@ -157,12 +157,12 @@ public class TTPrintInfo
         int n = 10 - num % 10; //x行の何列目(0〜9列)
         // markInfo[0] is the x offset and markInfo[2] the column pitch. Example: num 7 gives px =
         // 3*6.33 = 18.99 mm.
-        px = (float)(markInfo[2] * (float)((n == 10) ? 0 : n) + markInfo[0]);	//x列の絶対値
+        px = markInfo[2] * ((n == 10) ? 0 : n) + markInfo[0];	//x列の絶対値
         // Each block is five row pitches plus the extra gap markInfo[6] tall. Example: block 1
         // starts at 37.10 + 5*4.18 = 58.00 mm.
-        y = (float)((markInfo[3] * 5 + markInfo[6]) * block);
+        y = (markInfo[3] * 5 + markInfo[6]) * block;
         y += markInfo[1];
-        y += (float)markInfo[3] * x;
+        y += markInfo[3] * x;
 
         w = markInfo[4];
         h = markInfo[5];
@@ -182,8 +182,7 @@ public class TTPrintInfo
         data = deme.data;
         for (i = 0; i < data.Length; i++)
         {
-            int n = (int)data[i];
-            MarkNum(block, n);
+            MarkNum(block, data[i]);
         }
     }
 

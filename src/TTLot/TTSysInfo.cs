@@ -81,10 +81,7 @@ namespace TTLot
       string str = null;
       int i;
       int maxNo;
-      bool[] boolAry;
-      bool[] boolAry2 = null;
 
-      boolAry = null;
       strsSortFilter = null;
       str = TTFile.GetCurrentDir();
       // ミニロトorロト６
@@ -129,12 +126,10 @@ namespace TTLot
       // 削除番号数
       numDel = new bool[maxNo];
       // Index i stands for number i+1, and the array has one entry per number up to maxNo.
-      boolAry = numDel;
-      for (i = 0; i < boolAry.Length; i++) boolAry[i] = false;
+      for (i = 0; i < numDel.Length; i++) numDel[i] = false;
       // 残し番号数
       numLeave = new bool[maxNo];
-      boolAry2 = numLeave;
-      for (i = 0; i < boolAry2.Length; i++) boolAry2[i] = false;
+      for (i = 0; i < numLeave.Length; i++) numLeave[i] = false;
       // 連番削除設定
       renbanDelChk = true;
       // By default, sets with a run of four or more consecutive numbers are removed. kigu 3 sets

@@ -70,7 +70,7 @@ namespace TTLot
     {
       float flVal;
       // mmからインチに変換
-      flVal = (float)(mmData / 25.399999618530273);
+      flVal = mmData / 25.4f;
       // return
       return flVal;
     }
@@ -81,7 +81,7 @@ namespace TTLot
     {
       float flVal;
       // 一pixあたりのサイズを計算
-      flVal = (float)(25.399999618530273 / (float)dpi);
+      flVal = 25.4f / dpi;
       // return
       return flVal;
     }

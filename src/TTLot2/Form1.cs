@@ -1071,9 +1071,9 @@ namespace TTLot2
 			// defaults, six-number active.
 			if (!LoadSys())
 			{
-				IDisposable oldSix = (object)SysSix as IDisposable;
+				IDisposable oldSix = SysSix as IDisposable;
 				if (oldSix != null) oldSix.Dispose();
-				IDisposable oldMin = (object)SysMin as IDisposable;
+				IDisposable oldMin = SysMin as IDisposable;
 				if (oldMin != null) oldMin.Dispose();
 
 				SysSix = new TTSysInfo(0);
@@ -1172,8 +1172,6 @@ namespace TTLot2
 
 		private void numUpDwKuti_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			NumericUpDown numUpDw = (NumericUpDown)sender;
-			int value = (int)numUpDw.Value;
 		}
 
 		/// <summary>
