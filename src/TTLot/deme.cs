@@ -482,7 +482,7 @@ namespace TTLot
       int max;
 
       // 最大値をGET
-      max = (kind == 1) ? 31 : 43;
+      max = maxNo;
       // データの有効性
       fc = ((num > 0) && (num <= max)) ? true : false;
       return fc;
