@@ -927,7 +927,7 @@ namespace TTLot2
 
 		/// <summary>
 		/// Recursive generator for every ascending combination: slot dmIdx takes num from no to
-		/// maxNo, the last slot adds a copy-point via demes.Add, the others recurse with num + 1 so
+		/// maxNo, the last slot adds a copy via demes.Add, the others recurse with num + 1 so
 		/// numbers stay strictly increasing.
 		/// </summary>
 		private void SetAllPaternDemes(Demes demes, Deme dm, int dmIdx, int no)
@@ -949,7 +949,7 @@ namespace TTLot2
 		private void SetAllDemes(Demes demes, Deme dm, System.ComponentModel.BackgroundWorker worker)
 		{
 			int len = dm.data.Length;
-			// 169911 is C(43,5) and 6096454 is C(43,6), so both counts assume maxNo is 43; a
+			// 169911 is C(31,5) and 6096454 is C(43,6), so the counts assume maxNo is 31 and 43; a
 			// different maxNo overruns or under-fills the buffer.
 			int total = (len == 5) ? 169911 : 6096454;
 			// Flat buffer of count rows, each demes.size wide, filled in place so the loops never
@@ -962,7 +962,7 @@ namespace TTLot2
 			// larger number; with maxNo 43 and len 6, n1 runs 1..38.
 			for (int n1 = 1; n1 <= dm.maxNo - len + 1; n1++)
 			{
-				// Progress is n1 itself, at most 39 for the mini kind, so generation uses roughly
+				// Progress is n1 itself, at most 38 for the six-number kind, so generation uses roughly
 				// the first 40 percent before the filter steps report 50.
 				worker.ReportProgress(n1);
 				for (int n2 = n1 + 1; n2 <= dm.maxNo - len + 2; n2++)
